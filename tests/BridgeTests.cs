@@ -64,26 +64,19 @@ namespace InvApiBasics40Library.Tests
         [Fact]
         public void GetSimulationNumberOfStepsReadsTheImages()
         {
-            JniLocalHandle api = LoadedApiComClass();
-            Application.Session.ActiveSimulation.NumberOfImages = 40;
-            Assert.Equal(40, Env.CallIntMethod(api, Method("GetSimulationNumberOfSteps", "()I")));
+            Assert.Equal(40, Env.CallIntMethod(LoadedApiComClass(), Method("GetSimulationNumberOfSteps", "()I")));
         }
 
         [Fact]
         public void GetSimulationLengthScalesTheFinalTime()
         {
-            JniLocalHandle api = LoadedApiComClass();
-            Application.Session.ActiveSimulation.FinalTime = 2;
-            Application.Session.ActiveSimulation.NumberOfImages = 40;
-            Assert.Equal(1.0, Env.CallDoubleMethod(api, Method("GetSimulationLength", "(II)D"), Convertor.ParPrimC2J(10), Convertor.ParPrimC2J(30)));
+            Assert.Equal(1.0, Env.CallDoubleMethod(LoadedApiComClass(), Method("GetSimulationLength", "(II)D"), Convertor.ParPrimC2J(10), Convertor.ParPrimC2J(30)));
         }
 
         [Fact]
         public void RunSimulationReturnsTheTimeOfTheEndStep()
         {
             JniLocalHandle api = LoadedApiComClass();
-            Application.Session.ActiveSimulation.FinalTime = 2;
-            Application.Session.ActiveSimulation.NumberOfImages = 40;
             Assert.Equal(1.5, Env.CallDoubleMethod(api, Method("RunSimulation", "(II)D"), Convertor.ParPrimC2J(10), Convertor.ParPrimC2J(30)));
             Assert.Equal(1.5, Application.Session.ActiveSimulation.Time);
         }
@@ -128,10 +121,15 @@ namespace InvApiBasics40Library.Tests
             return Env.GetMethodID(Env.FindClass("invapibasics40library/IApiComClass"), name, signature);
         }
 
+        /// <summary>
+        /// Java's new ApiComClass() after AppLoad, with the simulation set to 2 s in 40 images.
+        /// </summary>
         private static JniLocalHandle LoadedApiComClass()
         {
             JniLocalHandle api = NewJava("invapibasics40library/ApiComClass");
             Env.CallVoidMethod(api, Method("AppLoad", "()V"));
+            Application.Session.ActiveSimulation.FinalTime = 2;
+            Application.Session.ActiveSimulation.NumberOfImages = 40;
             return api;
         }
     }
