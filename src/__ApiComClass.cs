@@ -114,7 +114,7 @@ namespace InvApiBasics40Library
             try
             {
                 global::InvApiBasics40Library.ApiComClass __real = global::net.sf.jni4net.utils.Convertor.StrongJp2C<global::InvApiBasics40Library.ApiComClass>(@__env, @__obj);
-                @__return_ = ((global::System.Double)(((global::InvApiBasics40Library.IApiComClass)(__real)).RunSimulation(@startStep, @endStep)));
+                @__return_ = ((global::InvApiBasics40Library.IApiComClass)(__real)).RunSimulation(@startStep, @endStep);
             }
             catch (global::System.Exception __ex)
             {
@@ -130,7 +130,7 @@ namespace InvApiBasics40Library
             try
             {
                 global::InvApiBasics40Library.ApiComClass __real = global::net.sf.jni4net.utils.Convertor.StrongJp2C<global::InvApiBasics40Library.ApiComClass>(@__env, @__obj);
-                @__return_ = ((global::System.Double)(((global::InvApiBasics40Library.IApiComClass)(__real)).GetSimulationLength(@startStep, @endStep)));
+                @__return_ = ((global::InvApiBasics40Library.IApiComClass)(__real)).GetSimulationLength(@startStep, @endStep);
             }
             catch (global::System.Exception __ex)
             {

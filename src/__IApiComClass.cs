@@ -94,7 +94,7 @@ namespace InvApiBasics40Library
             {
                 // The Java method's double result is returned as is. The frame is disposed even
                 // when the call returns.
-                return ((double)(@__env.CallDoubleMethod(this, global::InvApiBasics40Library.__IApiComClass.j4n_RunSimulation3, global::net.sf.jni4net.utils.Convertor.ParPrimC2J(@startStep), global::net.sf.jni4net.utils.Convertor.ParPrimC2J(@endStep))));
+                return @__env.CallDoubleMethod(this, global::InvApiBasics40Library.__IApiComClass.j4n_RunSimulation3, global::net.sf.jni4net.utils.Convertor.ParPrimC2J(@startStep), global::net.sf.jni4net.utils.Convertor.ParPrimC2J(@endStep));
             }
         }
         
@@ -103,7 +103,7 @@ namespace InvApiBasics40Library
             global::net.sf.jni4net.jni.JNIEnv @__env = this.Env;
             using (global::net.sf.jni4net.jni.LocalFrame @__local_frame = new global::net.sf.jni4net.jni.LocalFrame(@__env, 14))
             {
-                return ((double)(@__env.CallDoubleMethod(this, global::InvApiBasics40Library.__IApiComClass.j4n_GetSimulationLength4, global::net.sf.jni4net.utils.Convertor.ParPrimC2J(@startStep), global::net.sf.jni4net.utils.Convertor.ParPrimC2J(@endStep))));
+                return @__env.CallDoubleMethod(this, global::InvApiBasics40Library.__IApiComClass.j4n_GetSimulationLength4, global::net.sf.jni4net.utils.Convertor.ParPrimC2J(@startStep), global::net.sf.jni4net.utils.Convertor.ParPrimC2J(@endStep));
             }
         }
         
@@ -188,7 +188,7 @@ namespace InvApiBasics40Library
             try
             {
                 global::InvApiBasics40Library.IApiComClass @__real = global::net.sf.jni4net.utils.Convertor.FullJ2C<global::InvApiBasics40Library.IApiComClass>(@__env, @__obj);
-                @__return_ = ((global::System.Double)(@__real.RunSimulation(@startStep, @endStep)));
+                @__return_ = @__real.RunSimulation(@startStep, @endStep);
             }
             catch (global::System.Exception __ex)
             {
@@ -204,7 +204,7 @@ namespace InvApiBasics40Library
             try
             {
                 global::InvApiBasics40Library.IApiComClass @__real = global::net.sf.jni4net.utils.Convertor.FullJ2C<global::InvApiBasics40Library.IApiComClass>(@__env, @__obj);
-                @__return_ = ((global::System.Double)(@__real.GetSimulationLength(@startStep, @endStep)));
+                @__return_ = @__real.GetSimulationLength(@startStep, @endStep);
             }
             catch (global::System.Exception __ex)
             {
