@@ -40,18 +40,18 @@ namespace InvApiBasics40Library
         /// </summary>
         private static global::System.Collections.Generic.List<global::net.sf.jni4net.jni.JNINativeMethod> @__Init(global::net.sf.jni4net.jni.JNIEnv @__env, global::java.lang.Class @__class)
         {
-            global::System.Type typeFromHandle = typeof(global::InvApiBasics40Library.__ApiComClass);
-            global::System.Collections.Generic.List<global::net.sf.jni4net.jni.JNINativeMethod> jninativeMethods = new global::System.Collections.Generic.List<global::net.sf.jni4net.jni.JNINativeMethod>();
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "AppLoad", "AppLoad0", "()V"));
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "ModifyActiveView", "ModifyActiveView1", "(II)V"));
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "ModifyCaption", "ModifyCaption2", "(Ljava/lang/String;)V"));
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "RunSimulation", "RunSimulation3", "(II)D"));
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "GetSimulationLength", "GetSimulationLength4", "(II)D"));
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "GetSimulationNumberOfSteps", "GetSimulationNumberOfSteps5", "()I"));
+            global::System.Type proxyType = typeof(global::InvApiBasics40Library.__ApiComClass);
+            global::System.Collections.Generic.List<global::net.sf.jni4net.jni.JNINativeMethod> nativeMethods = new global::System.Collections.Generic.List<global::net.sf.jni4net.jni.JNINativeMethod>();
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "AppLoad", "AppLoad0", "()V"));
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "ModifyActiveView", "ModifyActiveView1", "(II)V"));
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "ModifyCaption", "ModifyCaption2", "(Ljava/lang/String;)V"));
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "RunSimulation", "RunSimulation3", "(II)D"));
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "GetSimulationLength", "GetSimulationLength4", "(II)D"));
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "GetSimulationNumberOfSteps", "GetSimulationNumberOfSteps5", "()I"));
             // The Java-side constructor calls this native method to create and attach the .NET
             // object. It has no counterpart in IApiComClass.
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "__ctorApiComClass0", "__ctorApiComClass0", "(Lnet/sf/jni4net/inj/IClrProxy;)V"));
-            return jninativeMethods;
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "__ctorApiComClass0", "__ctorApiComClass0", "(Lnet/sf/jni4net/inj/IClrProxy;)V"));
+            return nativeMethods;
         }
         
         private static void AppLoad0(global::System.IntPtr @__envp, global::net.sf.jni4net.utils.JniLocalHandle @__obj)

@@ -122,15 +122,15 @@ namespace InvApiBasics40Library
         /// </summary>
         private static global::System.Collections.Generic.List<global::net.sf.jni4net.jni.JNINativeMethod> @__Init(global::net.sf.jni4net.jni.JNIEnv @__env, global::java.lang.Class @__class)
         {
-            global::System.Type typeFromHandle = typeof(global::InvApiBasics40Library.__IApiComClass);
-            global::System.Collections.Generic.List<global::net.sf.jni4net.jni.JNINativeMethod> jninativeMethods = new global::System.Collections.Generic.List<global::net.sf.jni4net.jni.JNINativeMethod>();
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "AppLoad", "AppLoad0", "()V"));
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "ModifyActiveView", "ModifyActiveView1", "(II)V"));
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "ModifyCaption", "ModifyCaption2", "(Ljava/lang/String;)V"));
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "RunSimulation", "RunSimulation3", "(II)D"));
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "GetSimulationLength", "GetSimulationLength4", "(II)D"));
-            jninativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(typeFromHandle, "GetSimulationNumberOfSteps", "GetSimulationNumberOfSteps5", "()I"));
-            return jninativeMethods;
+            global::System.Type proxyType = typeof(global::InvApiBasics40Library.__IApiComClass);
+            global::System.Collections.Generic.List<global::net.sf.jni4net.jni.JNINativeMethod> nativeMethods = new global::System.Collections.Generic.List<global::net.sf.jni4net.jni.JNINativeMethod>();
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "AppLoad", "AppLoad0", "()V"));
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "ModifyActiveView", "ModifyActiveView1", "(II)V"));
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "ModifyCaption", "ModifyCaption2", "(Ljava/lang/String;)V"));
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "RunSimulation", "RunSimulation3", "(II)D"));
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "GetSimulationLength", "GetSimulationLength4", "(II)D"));
+            nativeMethods.Add(global::net.sf.jni4net.jni.JNINativeMethod.Create(proxyType, "GetSimulationNumberOfSteps", "GetSimulationNumberOfSteps5", "()I"));
+            return nativeMethods;
         }
         
         /// <summary>
