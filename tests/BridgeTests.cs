@@ -23,7 +23,7 @@ namespace InvApiBasics40Library.Tests
     }
 
     /// <summary>
-    /// Each job called as a Java caller calls it: through JNI on the Java objects, whose natives run
+    /// Each method called as a Java caller calls it: through JNI on the Java objects, whose natives run
     /// the library in .NET; Inventor's state is read from its stand-in.
     /// </summary>
     public sealed class BridgeTests : IClassFixture<JvmFixture>
